@@ -67,7 +67,7 @@ namespace Exchanger
         {
             this.enCulture = new CultureInfo(Strings.SLANG_EN);
             this.ruCulture = new CultureInfo(Strings.SLANG_RU);
-            this._curCulture = CultureHelper.GetLanguage();
+            this._curCulture = CultureHelper.GetCulture();
             // Culture is set before InitializeComponent, so that ApplyResources there loads text
             // and layout for this culture.
             Thread.CurrentThread.CurrentCulture = this._curCulture;
@@ -904,11 +904,11 @@ namespace Exchanger
 
         private void registerMenuItem_Click(object sender, EventArgs e)
         {
-            InputForm window = null;
+            RegForm window = null;
 
             try
             {
-                window = new InputForm();
+                window = new RegForm();
 
                 if (DialogResult.OK == window.ShowDialog(this))
                 {
@@ -989,8 +989,8 @@ namespace Exchanger
             Thread.CurrentThread.CurrentCulture = this._curCulture;
             Thread.CurrentThread.CurrentUICulture = this._curCulture;
 
-            CultureHelper.SetLanguage(this);
-            CultureHelper.SetLanguage(this._curCulture);
+            CultureHelper.LocalizeForm(this);
+            CultureHelper.SetCulture(this._curCulture);
 
             this.setLangSwitcher();
         }

@@ -35,6 +35,18 @@ namespace Exchanger.Properties {
         }
         
         /// <summary>
+        /// The exchange service's address; RateCache and OfferCache append their paths to it.
+        /// </summary>
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("http://localhost:8080/")]
+        public string ServiceUrl {
+            get {
+                return ((string)(this["ServiceUrl"]));
+            }
+        }
+        
+        /// <summary>
         /// Empty handler kept as a hook for setting-change events; nothing subscribes to it here.
         /// </summary>
         private void SettingChangingEventHandler(object sender, global::System.Configuration.SettingChangingEventArgs e) {
