@@ -17,20 +17,18 @@ internal struct ScheduleRule
     /// </summary>
     private ScheduleRule(string text)
     {
-        var now = DateTime.Now;
-        // The window runs from 02:00 on the Sunday on or before 1 April to 03:00 on the Sunday on
-        // or before 1 November. It uses the current year, not the parsed one. Example: 1 April
-        // 2024 is a Monday (offset 1), so the start is 31 March 02:00.
-        var aprilFirst = new DateTime(now.Year, 4, 1);
-        var aprilOffset = (int)aprilFirst.DayOfWeek;
-        var summerSunday = aprilFirst.AddDays(-aprilOffset);
-        var summerStart = summerSunday.AddHours(2.0);
-        var today = DateTime.Now;
-        var novemberFirst = new DateTime(today.Year, 11, 1);
-        var novemberOffset = (int)novemberFirst.DayOfWeek;
-        var winterSunday = novemberFirst.AddDays(-novemberOffset);
-        var summerEnd = winterSunday.AddHours(3.0);
         var parsed = DateTime.ParseExact(text, StringDecoder.LookupString(354833745), null).AddHours(-3.0);
+        // The window runs from 02:00 on the last Sunday of March to 03:00 on the last Sunday of
+        // October of the parsed date's year. Example: 31 March 2024 is a Sunday (offset 0), so
+        // the start is 31 March 02:00.
+        var marchLast = new DateTime(parsed.Year, 3, 31);
+        var marchOffset = (int)marchLast.DayOfWeek;
+        var summerSunday = marchLast.AddDays(-marchOffset);
+        var summerStart = summerSunday.AddHours(2.0);
+        var octoberLast = new DateTime(parsed.Year, 10, 31);
+        var octoberOffset = (int)octoberLast.DayOfWeek;
+        var winterSunday = octoberLast.AddDays(-octoberOffset);
+        var summerEnd = winterSunday.AddHours(3.0);
         // Both bounds are exclusive.
         if (parsed.CompareTo(summerStart) > 0 && parsed.CompareTo(summerEnd) < 0)
             parsed = parsed.AddHours(-1.0);

@@ -254,8 +254,9 @@ namespace Exchanger {
         }
         
         private void buyButton_Click(object sender, global::System.EventArgs e) {
-            global::Exchanger.BuyForm F = new BuyForm();
-            F.ShowDialog(this);
+            using (global::Exchanger.BuyForm F = new BuyForm()) {
+                F.ShowDialog(this);
+            }
         }
     }
 }
