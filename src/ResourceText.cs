@@ -34,48 +34,48 @@ internal static class ResourceText
         return _resources.GetString("TitleOpenSite");
     }
 
-    internal static string ew()
+    internal static string TitleAbout()
     {
-        return _resources.GetString("ew");
+        return _resources.GetString("TitleAbout");
     }
 
-    internal static string bs()
+    internal static string AboutCaption()
     {
-        return _resources.GetString("bs");
+        return _resources.GetString("AboutCaption");
     }
 
-    internal static string bt()
+    internal static string AboutDetails()
     {
-        return _resources.GetString("bt");
+        return _resources.GetString("AboutDetails");
     }
 
-    internal static string bu()
+    internal static string AdvertisingPage()
     {
-        return _resources.GetString("bu");
+        return _resources.GetString("AdvertisingPage");
     }
 
-    internal static string bw()
+    internal static string TitleFatalError()
     {
-        return _resources.GetString("bw");
+        return _resources.GetString("TitleFatalError");
     }
 
-    internal static string cf()
+    internal static string InvalidKey()
     {
-        return _resources.GetString("cf");
+        return _resources.GetString("InvalidKey");
     }
 
-    internal static string cb()
+    internal static string TitleInvalidKey()
     {
-        return _resources.GetString("cb");
+        return _resources.GetString("TitleInvalidKey");
     }
 
-    internal static string ca()
+    internal static string RegistrationFailed()
     {
-        return _resources.GetString("ca");
+        return _resources.GetString("RegistrationFailed");
     }
 
-    internal static string bx()
+    internal static string TitleRegistrationError()
     {
-        return _resources.GetString("bx");
+        return _resources.GetString("TitleRegistrationError");
     }
 }

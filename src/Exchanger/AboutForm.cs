@@ -177,9 +177,9 @@ namespace Exchanger
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void AboutForm_Load(object sender, EventArgs e)
         {
-            Text = ResourceText.ew();
-            captionLabel.Text = ResourceText.bs();
-            detailsRichTextBox.Text = ResourceText.bt();
+            Text = ResourceText.TitleAbout();
+            captionLabel.Text = ResourceText.AboutCaption();
+            detailsRichTextBox.Text = ResourceText.AboutDetails();
             idTextBox.Text = StringDecoder.LookupString(354838053);
         }
 

@@ -53,7 +53,7 @@ namespace Exchanger
 
         private void AdvertisingForm_Load(object sender, EventArgs e)
         {
-            mWebBrowser.Document.Write(ResourceText.bu());
+            mWebBrowser.Document.Write(ResourceText.AdvertisingPage());
         }
 
         /// <summary>

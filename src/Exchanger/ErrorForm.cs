@@ -82,7 +82,7 @@ namespace Exchanger
         {
             if (_close)
             {
-                Text = ResourceText.bw();
+                Text = ResourceText.TitleFatalError();
             }            
         }
 

@@ -245,11 +245,11 @@ namespace Exchanger {
                     this.DialogResult = global::System.Windows.Forms.DialogResult.OK;
                 }
                 else {
-                    global::System.Windows.Forms.MessageBox.Show(this, global::ResourceText.cf(), global::ResourceText.cb(), global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Warning);
+                    global::System.Windows.Forms.MessageBox.Show(this, global::ResourceText.InvalidKey(), global::ResourceText.TitleInvalidKey(), global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Warning);
                 }
             }
             catch (global::System.Exception) {
-                global::System.Windows.Forms.MessageBox.Show(this, global::ResourceText.ca(), global::ResourceText.bx(), global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Error);
+                global::System.Windows.Forms.MessageBox.Show(this, global::ResourceText.RegistrationFailed(), global::ResourceText.TitleRegistrationError(), global::System.Windows.Forms.MessageBoxButtons.OK, global::System.Windows.Forms.MessageBoxIcon.Error);
             }
         }
         
