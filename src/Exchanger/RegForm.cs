@@ -177,7 +177,7 @@ namespace Exchanger {
         }
         
         private void ser1TextBox_TextChanged(object sender, global::System.EventArgs e) {
-            if ((this.ser1TextBox.Enabled && (this.ser1TextBox.Text.Length == 8))) {
+            if ((this.ser1TextBox.Enabled && (this.ser1TextBox.Text.Length == GROUP1_LEN))) {
                 this.ser2TextBox.Enabled = true;
                 // Focus jumps to part two only on real typing; chained calls pass null and leave
                 // focus alone.
@@ -194,7 +194,7 @@ namespace Exchanger {
         }
         
         private void ser2TextBox_TextChanged(object sender, global::System.EventArgs e) {
-            if ((this.ser2TextBox.Enabled && (this.ser2TextBox.Text.Length == 16))) {
+            if ((this.ser2TextBox.Enabled && (this.ser2TextBox.Text.Length == GROUP2_LEN))) {
                 this.okButton.Enabled = true;
             }
             else {
@@ -222,8 +222,8 @@ namespace Exchanger {
                 string s1 = Parts[0];
                 string s2 = Parts[1];
                 if (((s1 != null) 
-                            && ((s1.Length == 8) 
-                            && ((s2 != null) && (s2.Length == 16))))) {
+                            && ((s1.Length == GROUP1_LEN) 
+                            && ((s2 != null) && (s2.Length == GROUP2_LEN))))) {
                     // The clipboard is cleared only after a match, so unrelated clipboard text is
                     // kept.
                     global::System.Windows.Forms.Clipboard.Clear();
@@ -254,8 +254,8 @@ namespace Exchanger {
         }
         
         private void buyButton_Click(object sender, global::System.EventArgs e) {
-            using (global::Exchanger.BuyForm F = new BuyForm()) {
-                F.ShowDialog(this);
+            using (global::Exchanger.BuyForm window = new BuyForm()) {
+                window.ShowDialog(this);
             }
         }
     }
