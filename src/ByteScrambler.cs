@@ -32,7 +32,7 @@ internal static class ByteScrambler
         while (i < 256)
         {
             // Key bytes repeat cyclically across the 256 swaps.
-            j = (j + (int)state[i] + (int)key[i % key.GetLength(0)]) % 256;
+            j = (j + state[i] + key[i % key.Length]) % 256;
             var temp = state[i];
             state[i] = state[j];
             state[j] = temp;
@@ -40,18 +40,18 @@ internal static class ByteScrambler
         }
 
         // Output goes to a new array, and data is left unchanged.
-        var result = new byte[data.GetLength(0)];
+        var result = new byte[data.Length];
         i = 0;
         j = 0;
         for (var n = 0; n < result.Length; n++)
         {
             i = (i + 1) % 256;
-            j = (j + (int)state[i]) % 256;
+            j = (j + state[i]) % 256;
             var swap = state[i];
             state[i] = state[j];
             state[j] = swap;
-            var keyByte = state[(int)((state[i] + state[j])) % 256];
-            result[n] = (byte)((int)data[n] ^ (int)keyByte);
+            var keyByte = state[(state[i] + state[j]) % 256];
+            result[n] = (byte)(data[n] ^ keyByte);
         }
 
         return result;

@@ -43,7 +43,7 @@ internal static class CultureHelper
             // text. A menu is not a grid, so it also falls through to the else branch below.
             if (value is Menu)
             {
-                var menu = (Menu)field.GetValue(form);
+                var menu = (Menu)value;
                 foreach (MenuItem item in menu.MenuItems)
                 {
                     var text = (string)resources.GetObject(item.Name + StringDecoder.LookupString(354833911));
@@ -53,7 +53,7 @@ internal static class CultureHelper
 
             if (value is DataGridView)
             {
-                var grid = (DataGridView)field.GetValue(form);
+                var grid = (DataGridView)value;
                 foreach (DataGridViewColumn column in grid.Columns)
                 {
                     var headerText = (string)resources.GetObject(column.Name + StringDecoder.LookupString(354833803));

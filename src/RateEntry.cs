@@ -26,16 +26,11 @@ internal struct RateEntry
     {
         _index = int.Parse(node.Attributes[StringDecoder.LookupString(354833851)].Value);
         var pair = node.Attributes[StringDecoder.LookupString(354833736)].Value;
-        string[] parts;
-        string source;
-        string target;
         // RemoveEmptyEntries drops empty pieces, so repeated separators still yield two names. Any
         // parts after the second are ignored.
-        parts = pair.Split(new[] { StringDecoder.LookupString(354833759) }, StringSplitOptions.RemoveEmptyEntries);
-        source = parts[0];
-        target = parts[1];
-        _sourceType = (CType)Enum.Parse(typeof(CType), source);
-        _targetType = (CType)Enum.Parse(typeof(CType), target);
+        var parts = pair.Split(new[] { StringDecoder.LookupString(354833759) }, StringSplitOptions.RemoveEmptyEntries);
+        _sourceType = (CType)Enum.Parse(typeof(CType), parts[0]);
+        _targetType = (CType)Enum.Parse(typeof(CType), parts[1]);
     }
 
     internal int GetIndex()

@@ -42,11 +42,9 @@ namespace Exchanger
         /// <param name="e">The <see cref="System.EventArgs"/> instance containing the event data.</param>
         private void getButton_Click(object sender, EventArgs e)
         {
-            RegForm regForm;
-            using (regForm = new RegForm())
+            using (var regForm = new RegForm())
             {
-                var result = regForm.ShowDialog(this);
-                if (DialogResult.OK == result)
+                if (DialogResult.OK == regForm.ShowDialog(this))
                     Close();
             }
         }

@@ -762,7 +762,7 @@ namespace Exchanger
             int? pairID = RateCache.FindRateIdByName(this.rComboBox.Text, this.sComboBox.Text);
             if (pairID != null)
             {
-                List<TradeOffer> queries = OfferCache.GetOffers(pairID.GetValueOrDefault());
+                List<TradeOffer> queries = OfferCache.GetOffers(pairID.Value);
                 this.setValues(queries);
             }
 
@@ -798,8 +798,8 @@ namespace Exchanger
                 return;
             }
 
-            OfferCache.LoadOffers(pairID.GetValueOrDefault());
-            List<TradeOffer> queries = OfferCache.GetOffers(pairID.GetValueOrDefault());
+            OfferCache.LoadOffers(pairID.Value);
+            List<TradeOffer> queries = OfferCache.GetOffers(pairID.Value);
 
             // возвращаем результат
             e.Result = new object[] { queries };
